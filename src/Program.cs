@@ -21,8 +21,8 @@ namespace Generování_stavebního_plánu
             for ( int i = 0; i < soubory.Length; i++ )
             {
                 string souborURL = soubory[i];
-                FileStream file = File.OpenRead( souborURL );
-                StreamReader streamReader = new StreamReader( file );
+                using FileStream file = File.OpenRead( souborURL );
+                using StreamReader streamReader = new StreamReader( file );
                 string line = String.Empty;
                 int lineIndex = 0;
                 int bunka = 0;
