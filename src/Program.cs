@@ -13,6 +13,11 @@ namespace Generování_stavebního_plánu
             // before that.
             while ( Directory.Exists( cestaKAdresari ) == false )
             {
+                // Input has ended, so no folder can be typed any more.
+                if ( cestaKAdresari == null )
+                {
+                    return;
+                }
                 System.Console.WriteLine("Cesta neexistuje zadejte jinou (ukončete znakem '/'): ");
                 cestaKAdresari = System.Console.ReadLine();
             }
