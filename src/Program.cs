@@ -41,7 +41,7 @@ namespace Generování_stavebního_plánu
                         // The first field must be an integer, or int.Parse throws and stops the
                         // program.
                         bunka = int.Parse( data[0] );
-                        int index = 0;
+                        int index = 1;
                         for ( int j = 1; j < data.Length; j++ )
                         {
                             // Split(' ') turns each extra space into an empty field, so empty
@@ -55,7 +55,12 @@ namespace Generování_stavebního_plánu
                                 j = data.Length;
                             }
                         }
-                        text = data[index];
+                        // The heading is the next non-empty field; it may be missing.
+                        while ( index < data.Length && data[index] == "" )
+                        {
+                            index++;
+                        }
+                        text = index < data.Length ? data[index] : String.Empty;
                     }
                     else
                     {
