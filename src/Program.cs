@@ -25,8 +25,8 @@ namespace Generování_stavebního_plánu
             string[] soubory = Directory.GetFiles( cestaKAdresari );
             for ( int i = 0; i < soubory.Length; i++ )
             {
-                string souborURL = soubory[i];
-                using FileStream file = File.OpenRead( souborURL );
+                string cestaKSouboru = soubory[i];
+                using FileStream file = File.OpenRead( cestaKSouboru );
                 using StreamReader streamReader = new StreamReader( file );
                 string line = String.Empty;
                 int lineIndex = 0;
